@@ -31,10 +31,9 @@ namespace Lleap.Common.Configs
                 else if (arg.StartsWith(SETTER, StringComparison.InvariantCultureIgnoreCase))
                 {
                     isSetter = true;
-                    // Splits on every '=', so only the text between the first and second '='
-                    // becomes the value; an argument with no '=' leaves pair with one element and
-                    // pair[1] throws.
-                    string[] pair = arg.Substring(SETTER.Length).Split(EQUALS);
+                    // Splits at the first '=' only, so the value may hold '='; an argument with no
+                    // '=' leaves pair with one element and pair[1] throws.
+                    string[] pair = arg.Substring(SETTER.Length).Split(EQUALS, 2);
                     key = pair[0];
                     value = pair[1];
                 }
