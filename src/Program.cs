@@ -30,12 +30,12 @@ namespace Lleap.Common.Configs
                 }
                 else if (arg.StartsWith(SETTER, StringComparison.InvariantCultureIgnoreCase))
                 {
-                    isSetter = true;
                     // Splits at the first '=' only, so the value may hold '='; an argument with no
-                    // '=' leaves pair with one element and pair[1] throws.
+                    // '=' is ignored like one matching neither prefix.
                     string[] pair = arg.Substring(SETTER.Length).Split(EQUALS, 2);
+                    isSetter = pair.Length == 2;
                     key = pair[0];
-                    value = pair[1];
+                    value = isSetter ? pair[1] : null;
                 }
                 
                 if (isGetter)
